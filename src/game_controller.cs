@@ -252,7 +252,7 @@ public class game_controller : MonoBehaviour
 		PlayerPrefs.SetInt("shotgun", 100);
 		PlayerPrefs.SetInt("smg", 128);
 		PlayerPrefs.SetInt("mgun", 150);
-		PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash", 0)+points);
+		PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash", 0)+bonus);
 		isgo=true;
 		power=0f;
 		yield return new WaitForSeconds(1f);

@@ -131,6 +131,14 @@ public class LevelTests : Scene
 	}
 
 	[Fact]
+	public void Game_over_adds_the_runs_score_to_cash()
+	{
+		PlayerPrefs.SetInt("cash", 100);
+		Do("game_controller Fire", "wait 0.3", "game_controller Fire", "game_controller game_over_function");
+		Assert.Equal(140, PlayerPrefs.GetInt("cash"));
+	}
+
+	[Fact]
 	public void L10_a_shot_civilian_ends_the_game_without_blood()
 	{
 		Do("drag 640 400 768 400", "game_controller Fire", "wait 1.9");
