@@ -25,7 +25,7 @@ namespace UnityEngine
 		private static HashSet<(Collider, Collider)> touching=new HashSet<(Collider, Collider)>();
 
 		/// <summary>
-		/// A new run: no scenes, objects, prefs or input, time 0.
+		/// A new run: no scenes, objects or prefs, time 0, the default screen.
 		/// </summary>
 		public static void Reset()
 		{
