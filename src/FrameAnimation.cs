@@ -53,7 +53,7 @@ public class FrameAnimation : MonoBehaviour
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(x, y, 1280f, 800f), frames[5]);
+			GUI.DrawTexture(fix_height_width ? new Rect(x, y, width, height) : new Rect(x, y, 1280f, 800f), frames[5]);
 		}
 	}
 }

@@ -220,6 +220,7 @@ public class menu : MonoBehaviour
 	public void SoundOff()
 	{
 		PlayerPrefs.SetInt("sound", 0);
+		AudioListener.pause=false;
 	}
 
 	/// <summary>
@@ -245,9 +246,10 @@ public class menu : MonoBehaviour
 		GetComponent<AudioSource>().loop=true;
 		GetComponent<AudioSource>().clip=bg_music;
 		GetComponent<AudioSource>().Play();
-		// Unpauses the listener too, so turning music on also brings back sound muted by the sound
-		// preference.
-		AudioListener.pause=false;
+		if(PlayerPrefs.GetInt("sound")==0)
+		{
+			AudioListener.pause=false;
+		}
 	}
 
 	public void exit_game()

@@ -37,10 +37,10 @@ public class MenuTests : Scene
 	[Fact]
 	public void M3_sound_buttons_store_one_for_off()
 	{
-		Do("menu SoundOn");
+		Do("menu SoundOn", "load menu");
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Do("menu SoundOff");
-		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Assert.False(PlayerPrefs.GetInt("sound")!=0 || AudioListener.pause);
 	}
 
 	[Fact]
@@ -84,6 +84,6 @@ public class MenuTests : Scene
 		Do("wait 0.2");
 		Assert.Equal("frame2 at (0, 0, 100, 50) scale (0.5, 1, 1)", Assert.Single(GUI.drawn));
 		Do("wait 0.4");
-		Assert.Equal("frame5 at (0, 0, 1280, 800) scale (0.5, 1, 1)", Assert.Single(GUI.drawn));
+		Assert.Equal("frame5 at (0, 0, 100, 50) scale (0.5, 1, 1)", Assert.Single(GUI.drawn));
 	}
 }
