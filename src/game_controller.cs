@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class game_controller : MonoBehaviour
@@ -148,7 +147,7 @@ public class game_controller : MonoBehaviour
 	public void Start()
 	{
 		Time.timeScale=1f;
-		ZombieKilledText.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition(kills, " / "), TotalZombies);
+		ZombieKilledText.text=kills+" / "+TotalZombies;
 		// Points is still zero at this moment, so this adds nothing to the stored cash.
 		PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash", 0)+points);
 		isgo=false;
@@ -220,8 +219,8 @@ public class game_controller : MonoBehaviour
 		{
 			clips=weaponscript.grenadeLauncher.ammoCount;
 		}
-		bulletammoText.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition(bulletsLeft, " / "), clips);
-		ZombieKilledText.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition(kills, " / "), TotalZombies);
+		bulletammoText.text=bulletsLeft+" / "+clips;
+		ZombieKilledText.text=kills+" / "+TotalZombies;
 	}
 
 	/// <summary>
@@ -326,7 +325,7 @@ public class game_controller : MonoBehaviour
 			StartCoroutine(false_telterel3());
 		}
 		// Uses the counts cached by the last Update, so this text can lag one shot behind.
-		bulletammoText.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition(bulletsLeft, " / "), clips);
+		bulletammoText.text=bulletsLeft+" / "+clips;
 	}
 
 	public void LevelComplete()
@@ -424,6 +423,6 @@ public class game_controller : MonoBehaviour
 
 	public void ZombiesKilled(){
 
-		ZombieKilledText.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition(kills, " / "), TotalZombies);
+		ZombieKilledText.text=kills+" / "+TotalZombies;
 	}
 }
