@@ -26,17 +26,15 @@ public class FrameAnimation : MonoBehaviour
 
 	public void OnGUI()
 	{
-		float num=Screen.width/native_width;
-		float num2=Screen.height/native_height;
 		// Scales GUI coordinates from the 1280x800 design space to the actual screen size.
-		GUI.matrix=Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		GUI.matrix=Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width/native_width, Screen.height/native_height, 1f));
 		// Frame index comes from elapsed time, e.g. 0.7 s at 10 fps gives frame 7, wrapped by the
 		// frame count.
-		int num3=(int)(Time.time*framesPerSecond);
-		num3%=frames.Length;
+		int frame=(int)(Time.time*framesPerSecond);
+		frame%=frames.Length;
 		// Once frame 5 is reached the animation latches on frame 5 for good, so frames needs at
 		// least six entries.
-		if(num3>=5)
+		if(frame>=5)
 		{
 			stopp=true;
 		}
@@ -44,11 +42,11 @@ public class FrameAnimation : MonoBehaviour
 		{
 			if(fix_height_width)
 			{
-				GUI.DrawTexture(new Rect(x, y, width, height), frames[num3]);
+				GUI.DrawTexture(new Rect(x, y, width, height), frames[frame]);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect(x, y, 1280f, 800f), frames[num3]);
+				GUI.DrawTexture(new Rect(x, y, 1280f, 800f), frames[frame]);
 			}
 		}
 		else

@@ -17,19 +17,17 @@ public class MaterialFader : MonoBehaviour
 		if(game_controller.isgo)
 		{
 			gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			float num=mat.color.a+0.01f;
 			Color color=mat.color;
-			color.a=num;
+			color.a+=0.01f;
 
 			mat.color=color;
 		}
 		else
 		{
-			int num3=0;
-			Color color2=mat.color;
-			color2.a=num3;
+			Color color=mat.color;
+			color.a=0f;
 
-			mat.color=color2;
+			mat.color=color;
 		}
 	}
 }

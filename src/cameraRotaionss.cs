@@ -44,9 +44,9 @@ public class cameraRotaionss : MonoBehaviour
 				secondpoint=Input.GetTouch(0).position;
 				// A drag across the full screen width turns 180 degrees of yaw; a full-height drag
 				// turns 90 degrees of pitch.
-				xAngle=xAngTemp+(secondpoint.x-firstpoint.x)*180f/(float)Screen.width;
+				xAngle=xAngTemp+(secondpoint.x-firstpoint.x)*180f/Screen.width;
 				// Pitch is subtracted, so dragging upward tilts the view up.
-				yAngle=yAngTemp-(secondpoint.y-firstpoint.y)*90f/(float)Screen.height;
+				yAngle=yAngTemp-(secondpoint.y-firstpoint.y)*90f/Screen.height;
 				transform.parent.parent.rotation=Quaternion.Euler(yAngle, xAngle, 0f);
 			}
 			if(Input.GetTouch(0).phase==TouchPhase.Ended)

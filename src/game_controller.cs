@@ -232,7 +232,7 @@ public class game_controller : MonoBehaviour
 		// When a civilian was shot, the blood, death sound and game-over panel are skipped.
 		if(!human_kill)
 		{
-			blood_local=(GameObject)UnityEngine.Object.Instantiate(blood);
+			blood_local=UnityEngine.Object.Instantiate(blood);
 			scene_aud.SendMessage("dsound");
 			GameObject.Find("WeaponManager").GetComponent<WeaponCrosshair>().enabled=false;
 			GameObject.Find("DyingSound").GetComponent<AudioSource>().Play();
@@ -370,7 +370,7 @@ public class game_controller : MonoBehaviour
 	{
 		if(!human_kill)
 		{
-			blood_local=(GameObject)UnityEngine.Object.Instantiate(blood);
+			blood_local=UnityEngine.Object.Instantiate(blood);
 			scene_aud.SendMessage("dsound");
 			GameObject.Find("WeaponManager").GetComponent<WeaponCrosshair>().enabled=false;
 			AdsManager.SharedObject().ShowAdmobInterstitial();

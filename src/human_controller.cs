@@ -17,7 +17,7 @@ public class human_controller : MonoBehaviour
 	public void Start()
 	{
 		player=GameObject.Find("ExampleCharacter");
-		anim=(Animator)gameObject.GetComponent("Animator");
+		anim=GetComponent<Animator>();
 	}
 
 	public void Update()
@@ -34,9 +34,8 @@ public class human_controller : MonoBehaviour
 		}
 		else
 		{
-			float num=transform.position.z-0.8f;
 			Vector3 position=transform.position;
-			position.z=num;
+			position.z-=0.8f;
 			transform.position=position;
 		}
 		// The help call plays only once, guarded by see_bool, when the civilian comes within 20

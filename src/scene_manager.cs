@@ -47,26 +47,24 @@ public class scene_manager : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter(Collider other)
 	{
-		if(other.GetComponent<Collider>().gameObject.name.Equals("ExampleCharacter"))
+		if(other.gameObject.name.Equals("ExampleCharacter"))
 		{
 			if(gameObject.name.Equals("scene1_end"))
 			{
 				Debug.Log("scene 1 ended");
 				// A jump of 2000 assumes the two segments together span exactly 2000 units along
 				// z.
-				float num=scene_1.transform.position.z+2000f;
 				Vector3 position=scene_1.transform.position;
-				position.z=num;
+				position.z+=2000f;
 				scene_1.transform.position=position;
 				rand();
 			}
 			else if(gameObject.name.Equals("scene2_end"))
 			{
 				Debug.Log("scene 2 ended");
-				float num3=scene_2.transform.position.z+2000f;
-				Vector3 position2=scene_2.transform.position;
-				position2.z=num3;
-				scene_2.transform.position=position2;
+				Vector3 position=scene_2.transform.position;
+				position.z+=2000f;
+				scene_2.transform.position=position;
 				rand();
 			}
 		}

@@ -38,7 +38,7 @@ public class zombie_controller : MonoBehaviour
 	public void Start()
 	{
 		player=GameObject.Find("ExampleCharacter");
-		anim=(Animator)gameObject.GetComponent("Animator");
+		anim=GetComponent<Animator>();
 	}
 
 	public void Update()
@@ -99,17 +99,16 @@ public class zombie_controller : MonoBehaviour
 	{
 		// Each contact from a living zombie takes a tenth of health, so power goes 1.0, 0.9 … down
 		// to 0 after 10 hits.
-		if(other.GetComponent<Collider>().gameObject.name.Equals("ExampleCharacter") && !anim.GetBool("death"))
+		if(other.gameObject.name.Equals("ExampleCharacter") && !anim.GetBool("death"))
 		{
 			count++;
-			blood_local=(GameObject)UnityEngine.Object.Instantiate(blood);
+			blood_local=UnityEngine.Object.Instantiate(blood);
 			GameObject.Find("PlayerHitSound").GetComponent<AudioSource>().Play();
 			UnityEngine.Object.Destroy(blood_local, 0.5f);
 			game_controller.power=1f-count*0.1f;
-			float num=game_controller.power;
 			// The health bar shows power as its x scale.
 			Vector3 localScale=GameObject.Find("Health__Bar").transform.localScale;
-			localScale.x=num;
+			localScale.x=game_controller.power;
 			GameObject.Find("Health__Bar").transform.localScale=localScale;
 			Debug.Log(count);
 		}

@@ -26,9 +26,9 @@ namespace UnityEngine
 			return name;
 		}
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject source=(GameObject)original;
+			GameObject source=original as GameObject;
 			GameObject copy=new GameObject(source.name+"(Clone)");
 			copy.tag=source.tag;
 			copy.transform.localPosition=source.transform.localPosition;
@@ -43,7 +43,7 @@ namespace UnityEngine
 				}
 				copy.components.Add(component);
 			}
-			return copy;
+			return copy as T;
 		}
 
 		public static void Destroy(Object obj, float t=0f)
@@ -87,11 +87,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return components.OfType<T>().FirstOrDefault();
-		}
-
-		public Component GetComponent(string type)
-		{
-			return components.Find(c => c.GetType().Name==type);
 		}
 
 		public T[] GetComponents<T>()

@@ -14,6 +14,8 @@ namespace UnityEngine
 
 		public float z;
 
+		public static Vector3 zero => new Vector3();
+
 		public Vector3(float x, float y, float z)
 		{
 			this.x=x;
