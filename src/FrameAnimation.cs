@@ -22,7 +22,7 @@ public class FrameAnimation : MonoBehaviour
 
 	public float y;
 
-	private bool stopp;
+	private bool stopped;
 
 	public void OnGUI()
 	{
@@ -36,9 +36,9 @@ public class FrameAnimation : MonoBehaviour
 		// least six entries.
 		if(frame>=5)
 		{
-			stopp=true;
+			stopped=true;
 		}
-		if(!stopp)
+		if(!stopped)
 		{
 			if(fix_height_width)
 			{

@@ -60,9 +60,9 @@ public class game_controller : MonoBehaviour
 
 	private bool atom;
 
-	private bool gsmeover_popup;
+	private bool gameover_popup;
 
-	private bool loding;
+	private bool isloading;
 
 	private bool tilt_help;
 
@@ -241,10 +241,10 @@ public class game_controller : MonoBehaviour
 			// Time is frozen here, so the WaitForSeconds calls below only resume once timeScale is
 			// raised again.
 			Time.timeScale=0f;
-			GameObject[] array=GameObject.FindGameObjectsWithTag("Blood");
-			for(int i=0; i<array.Length; i++)
+			GameObject[] bloods=GameObject.FindGameObjectsWithTag("Blood");
+			for(int i=0; i<bloods.Length; i++)
 			{
-				UnityEngine.Object.Destroy(array[i]);
+				UnityEngine.Object.Destroy(bloods[i]);
 			}
 		}
 		PlayerPrefs.SetInt("deagle", 60);
@@ -260,7 +260,7 @@ public class game_controller : MonoBehaviour
 			UnityEngine.Object.Destroy(blood_local);
 		}
 		yield return new WaitForSeconds(1f);
-		gsmeover_popup=true;
+		gameover_popup=true;
 		Time.timeScale=0f;
 	}
 
@@ -330,7 +330,7 @@ public class game_controller : MonoBehaviour
 
 	public void LevelComplete()
 	{
-		loding=true;
+		isloading=true;
 		Application.LoadLevel("menu");
 		Time.timeScale=1f;
 	}
@@ -362,7 +362,7 @@ public class game_controller : MonoBehaviour
 
 	public void Restart()
 	{
-		loding=true;
+		isloading=true;
 		Application.LoadLevel(Application.loadedLevelName);
 	}
 
@@ -390,7 +390,7 @@ public class game_controller : MonoBehaviour
 
 	public void level_complete()
 	{
-		loding=true;
+		isloading=true;
 		Application.LoadLevel("menu");
 		Time.timeScale=1f;
 	}

@@ -20,7 +20,7 @@ public class menu : MonoBehaviour
 
 	private bool isweapon;
 
-	private bool loding;
+	private bool isloading;
 
 	private bool no_cash;
 

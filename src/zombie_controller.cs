@@ -24,7 +24,7 @@ public class zombie_controller : MonoBehaviour
 
 	private bool see_bool;
 
-	private bool deada;
+	private bool dead;
 
 	public float Speed=1f;
 
@@ -47,7 +47,7 @@ public class zombie_controller : MonoBehaviour
 		{
 			return;
 		}
-		if(Vector3.Distance(player.transform.position, transform.position)<3f && !deada)
+		if(Vector3.Distance(player.transform.position, transform.position)<3f && !dead)
 		{
 			anim.SetBool("attack", true);
 			see_bool=true;
@@ -65,13 +65,13 @@ public class zombie_controller : MonoBehaviour
 		{
 			GetComponent<AudioSource>().PlayOneShot(hurt);
 		}
-		if(hit_count>=2 && !deada)
+		if(hit_count>=2 && !dead)
 		{
 			Debug.Log("death");
 			anim.SetBool("death", true);
 			game_controller.bonus+=30;
 			game_controller.kills++;
-			deada=true;
+			dead=true;
 			// Renaming and retagging mark the body as dead before it is destroyed after dead_time
 			// seconds.
 			gameObject.name="Morvan";
@@ -80,7 +80,7 @@ public class zombie_controller : MonoBehaviour
 		}
 		else
 		{
-			if(hit_count<=2 && !deada)
+			if(hit_count<=2 && !dead)
 			{
 				game_controller.bonus+=10;
 			}
